@@ -1,0 +1,96 @@
+// Stand-in for SQL Server, which is not to be had here. For the provider name that AdminCommEntities
+// names (System.Data.SqlClient) it serves SQLite: System.Data.SQLite's ADO.NET factory, and provider
+// services that hand the manifest, the SQL and the commands to System.Data.SQLite.EF6 and add what
+// SQL Server gives and that provider lacks: database exists, create and delete. EF6 runs no initializer
+// for a database-first context by default, so the configuration has AdminCommEntities create its
+// database on first use, where on SQL Server it is already there.
+// The provider connection string is a SQLite one: Data Source=<file>.
+namespace SqlServerStandIn
+{
+    using System;
+    using System.Data.Common;
+    using DAL.AdminComm;
+    using System.Data.Entity;
+    using System.Data.Entity.Core.Common;
+    using System.Data.Entity.Core.Common.CommandTrees;
+    using System.Data.Entity.Core.Metadata.Edm;
+    using System.Data.SQLite;
+    using System.Data.SQLite.EF6;
+    using System.IO;
+    using System.Linq;
+
+    public class SqlServerStandInConfiguration : DbConfiguration
+    {
+        public SqlServerStandInConfiguration()
+        {
+            SetProviderFactory("System.Data.SqlClient", SQLiteFactory.Instance);
+            SetProviderServices("System.Data.SqlClient", new SqlServerStandInServices());
+            SetDatabaseInitializer(new CreateDatabaseIfNotExists<AdminCommEntities>());
+        }
+    }
+
+    public class SqlServerStandInServices : DbProviderServices
+    {
+        private readonly DbProviderServices sqlite = (DbProviderServices)((IServiceProvider)SQLiteProviderFactory.Instance).GetService(typeof(DbProviderServices));
+
+        protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest providerManifest, DbCommandTree commandTree)
+        {
+            return sqlite.CreateCommandDefinition(providerManifest, commandTree);
+        }
+
+        protected override string GetDbProviderManifestToken(DbConnection connection)
+        {
+            return sqlite.GetProviderManifestToken(connection);
+        }
+
+        protected override DbProviderManifest GetDbProviderManifest(string manifestToken)
+        {
+            return sqlite.GetProviderManifest("ISO8601");
+        }
+
+        protected override void SetDbParameterValue(DbParameter parameter, TypeUsage parameterType, object value)
+        {
+            sqlite.SetParameterValue(parameter, parameterType, value);
+        }
+
+        protected override bool DbDatabaseExists(DbConnection connection, int? commandTimeout, StoreItemCollection storeItemCollection)
+        {
+            return File.Exists(new SQLiteConnectionStringBuilder(connection.ConnectionString).DataSource);
+        }
+
+        protected override void DbDeleteDatabase(DbConnection connection, int? commandTimeout, StoreItemCollection storeItemCollection)
+        {
+            SQLiteConnection.ClearAllPools();
+            File.Delete(new SQLiteConnectionStringBuilder(connection.ConnectionString).DataSource);
+        }
+
+        protected override void DbCreateDatabase(DbConnection connection, int? commandTimeout, StoreItemCollection storeItemCollection)
+        {
+            connection.Open();
+            try
+            {
+                foreach (var set in storeItemCollection.GetItems<EntityContainer>().Single().BaseEntitySets.OfType<EntitySet>())
+                {
+                    var keys = set.ElementType.KeyMembers.Select(k => k.Name).ToList();
+                    var columns = set.ElementType.Properties.Select(p => p.StoreGeneratedPattern == StoreGeneratedPattern.Identity && keys.Count == 1 && keys[0] == p.Name
+                        ? string.Format("[{0}] INTEGER PRIMARY KEY", p.Name)
+                        : string.Format("[{0}] {1}{2}", p.Name, p.TypeUsage.EdmType.Name, p.Nullable ? "" : " NOT NULL")).ToList();
+                    if (!columns.Any(c => c.EndsWith("PRIMARY KEY")))
+                    {
+                        columns.Add(string.Format("PRIMARY KEY ({0})", string.Join(", ", keys.Select(k => "[" + k + "]"))));
+                    }
+                    using (var command = connection.CreateCommand())
+                    {
+                        command.CommandText = string.Format("CREATE TABLE [{0}] ({1})", set.Table ?? set.Name, string.Join(", ", columns));
+                        command.CommandTimeout = commandTimeout ?? command.CommandTimeout;
+                        command.ExecuteNonQuery();
+                    }
+                }
+            }
+            finally
+            {
+                connection.Close();
+            }
+        }
+    }
+}

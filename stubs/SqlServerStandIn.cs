@@ -45,7 +45,8 @@ namespace SqlServerStandIn
 
         protected override DbProviderManifest GetDbProviderManifest(string manifestToken)
         {
-            return sqlite.GetProviderManifest("ISO8601");
+            // Guids as the connection stores them: binary, System.Data.SQLite's default.
+            return sqlite.GetProviderManifest("BinaryGUID=True");
         }
 
         protected override void SetDbParameterValue(DbParameter parameter, TypeUsage parameterType, object value)

@@ -73,7 +73,7 @@ namespace SqlServerStandIn
                 foreach (var set in storeItemCollection.GetItems<EntityContainer>().Single().BaseEntitySets.OfType<EntitySet>())
                 {
                     var keys = set.ElementType.KeyMembers.Select(k => k.Name).ToList();
-                    var columns = set.ElementType.Properties.Select(p => p.StoreGeneratedPattern == StoreGeneratedPattern.Identity && keys.Count == 1 && keys[0] == p.Name
+                    var columns = set.ElementType.Properties.Select(p => p.StoreGeneratedPattern == StoreGeneratedPattern.Identity && p.TypeUsage.EdmType.Name == "int" && keys.SequenceEqual(new[] { p.Name })
                         ? string.Format("[{0}] INTEGER PRIMARY KEY", p.Name)
                         : string.Format("[{0}] {1}{2}", p.Name, p.TypeUsage.EdmType.Name, p.Nullable ? "" : " NOT NULL")).ToList();
                     if (!columns.Any(c => c.EndsWith("PRIMARY KEY")))

@@ -1,5 +1,7 @@
 namespace DAL.AdminComm.Tests
 {
+    using System.Data.Entity.Core.Metadata.Edm;
+    using System.Data.Entity.Infrastructure;
     using System.IO;
     using System.Linq;
     using Xunit;
@@ -11,6 +13,21 @@ namespace DAL.AdminComm.Tests
         public ContextTests(AdminCommFixture fixture)
         {
             this.fixture = fixture;
+        }
+
+        [Fact]
+        public void ModelHasOneTablePerEntitySetWithExactlyTheColumnsOfItsClass()
+        {
+            using (var context = fixture.Open())
+            {
+                var tables = ((IObjectContextAdapter)context).ObjectContext.MetadataWorkspace.GetItems<EntityType>(DataSpace.SSpace);
+                Assert.Equal(typeof(AdminCommEntities).GetProperties().Count(p => p.PropertyType.Name == "DbSet`1"), tables.Count);
+                foreach (var table in tables)
+                {
+                    var columns = typeof(AdminCommEntities).Assembly.GetType("DAL.AdminComm." + table.Name).GetProperties().Where(p => !p.GetGetMethod().IsVirtual).Select(p => p.Name);
+                    Assert.Equal(columns.OrderBy(c => c), table.Properties.Select(p => p.Name).OrderBy(c => c));
+                }
+            }
         }
 
         [Fact]

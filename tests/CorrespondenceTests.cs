@@ -58,7 +58,9 @@ namespace DAL.AdminComm.Tests
                 Assert.Equal("budget.pdf", Assert.Single(saved.AC_TransactionFiles).FilePath);
                 Assert.Equal("Head office", Assert.Single(saved.AC_TransactionLocations).Location.Name);
                 Assert.Equal("manager", Assert.Single(saved.AC_TransactionNotes).SecurityUser.UserName);
-                Assert.Equal("Last year's budget", Assert.Single(saved.AC_TransactionRelated).AC_Transaction1.Subject);
+                var relation = Assert.Single(saved.AC_TransactionRelated);
+                Assert.Equal(related.TransactionCode, relation.TransactionRelatedCode);
+                Assert.Equal("Last year's budget", relation.AC_Transaction1.Subject);
                 var image = Assert.Single(saved.AC_TransactionAuthorityImage);
                 Assert.Equal(new[] { "Audit", "For action", "manager" }, new[] { image.AC_Authority.Name, image.AC_ActionType.Name, image.SecurityUser.UserName });
 

@@ -5,7 +5,6 @@ namespace DAL.AdminComm
 {
     using System;
     using System.Collections.Generic;
-    using System.ComponentModel.DataAnnotations.Schema;
     using System.Data.Entity;
     using System.Data.Entity.Infrastructure;
     using System.Data.Entity.ModelConfiguration.Conventions;
@@ -54,8 +53,6 @@ namespace DAL.AdminComm
             modelBuilder.Properties<string>().Configure(p => p.HasMaxLength(4000));
 
             modelBuilder.Entity<Location>().Ignore(l => l.Location1).Ignore(l => l.Location2);
-            modelBuilder.Entity<Location>().Property(l => l.LocationCode).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            modelBuilder.Entity<AuditData>().Property(a => a.AuditID).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
 
             var transaction = modelBuilder.Entity<AC_Transaction>();
             transaction.HasRequired(t => t.SecurityUserCreate).WithMany(u => u.AC_TransactionCreate).HasForeignKey(t => t.CreatedBy);

@@ -49,11 +49,6 @@ namespace SqlServerStandIn
             return sqlite.GetProviderManifest("BinaryGUID=True");
         }
 
-        protected override void SetDbParameterValue(DbParameter parameter, TypeUsage parameterType, object value)
-        {
-            sqlite.SetParameterValue(parameter, parameterType, value);
-        }
-
         protected override bool DbDatabaseExists(DbConnection connection, int? commandTimeout, StoreItemCollection storeItemCollection)
         {
             return File.Exists(new SQLiteConnectionStringBuilder(connection.ConnectionString).DataSource);

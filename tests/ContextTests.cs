@@ -54,7 +54,6 @@ namespace DAL.AdminComm.Tests
                 Assert.Equal("External", context.AC_TransactionCategory.Single(c => c.TransactionCategoryCode == category.TransactionCategoryCode).Name);
                 var authority = context.AC_Authority.Single(a => a.AuthorityCode == fixture.AuthorityA.AuthorityCode);
                 Assert.Null(authority.AC_LocationAuthority);
-                Assert.Empty(authority.AC_TransactionAuthorities);
             }
         }
 

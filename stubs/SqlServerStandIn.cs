@@ -9,7 +9,6 @@ namespace SqlServerStandIn
 {
     using System;
     using System.Data.Common;
-    using DAL.AdminComm;
     using System.Data.Entity;
     using System.Data.Entity.Core.Common;
     using System.Data.Entity.Core.Common.CommandTrees;
@@ -18,6 +17,7 @@ namespace SqlServerStandIn
     using System.Data.SQLite.EF6;
     using System.IO;
     using System.Linq;
+    using DAL.AdminComm;
 
     public class SqlServerStandInConfiguration : DbConfiguration
     {

@@ -1,13 +1,16 @@
 // Stand-in for SQL Server, which is not to be had here. For the provider name that AdminCommEntities
 // names (System.Data.SqlClient) it serves SQLite: System.Data.SQLite's ADO.NET factory, and provider
 // services that hand the manifest, the SQL and the commands to System.Data.SQLite.EF6 and add what
-// SQL Server gives and that provider lacks: database exists, create and delete. EF6 runs no initializer
+// SQL Server gives and that provider lacks: database exists, create and delete. System.Data.SQLite 2
+// runs on the plain SQLite library e_sqlite3, which loads on x86-64 and arm64 alike; the two places
+// where the EF6 provider (1.0.115.5) expects the older interop build are bridged below. EF6 runs no initializer
 // for a database-first context by default, so the configuration has AdminCommEntities create its
 // database on first use, where on SQL Server it is already there.
 // The provider connection string is a SQLite one: Data Source=<file>.
 namespace SqlServerStandIn
 {
     using System;
+    using System.Collections.Generic;
     using System.Data.Common;
     using System.Data.Entity;
     using System.Data.Entity.Core.Common;
@@ -17,6 +20,9 @@ namespace SqlServerStandIn
     using System.Data.SQLite.EF6;
     using System.IO;
     using System.Linq;
+    using System.Reflection;
+    using System.Runtime.CompilerServices;
+    using System.Xml;
     using DAL.AdminComm;
 
     public class SqlServerStandInConfiguration : DbConfiguration
@@ -35,7 +41,10 @@ namespace SqlServerStandIn
 
         protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest providerManifest, DbCommandTree commandTree)
         {
-            return sqlite.CreateCommandDefinition(providerManifest, commandTree);
+            // The provider's SQL asks the interop build's last_rows_affected(); plain SQLite names it changes().
+            var command = sqlite.CreateCommandDefinition(providerManifest, commandTree).CreateCommand();
+            command.CommandText = command.CommandText.Replace("last_rows_affected()", "changes()");
+            return CreateCommandDefinition(command);
         }
 
         protected override string GetDbProviderManifestToken(DbConnection connection)
@@ -45,8 +54,15 @@ namespace SqlServerStandIn
 
         protected override DbProviderManifest GetDbProviderManifest(string manifestToken)
         {
-            // Guids as the connection stores them: binary, System.Data.SQLite's default.
-            return sqlite.GetProviderManifest("BinaryGUID=True");
+            // The provider's manifest constructor parses its token through a method whose form System.Data.SQLite 2
+            // has changed, so the manifest is built here as that constructor builds it, with the options of
+            // the token "BinaryGUID=True": Guids as the connection stores them, binary, System.Data.SQLite's default.
+            var manifestType = typeof(SQLiteProviderFactory).Assembly.GetType("System.Data.SQLite.EF6.SQLiteProviderManifest");
+            var manifest = RuntimeHelpers.GetUninitializedObject(manifestType);
+            var xml = manifestType.GetMethod("GetProviderManifest", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            typeof(DbXmlEnabledProviderManifest).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(XmlReader) }, null).Invoke(manifest, new[] { xml });
+            manifestType.GetMethod("SetFromOptions", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(manifest, new object[] { new SortedList<string, string>(StringComparer.OrdinalIgnoreCase) { { "BinaryGUID", "True" } } });
+            return (DbProviderManifest)manifest;
         }
 
         protected override bool DbDatabaseExists(DbConnection connection, int? commandTimeout, StoreItemCollection storeItemCollection)
